@@ -1,0 +1,5 @@
+public class GameManager
+{
+    public StateManager stateManager = new StateManager();
+    public GameStates gameStates = new GameStates();
+}
