@@ -5,23 +5,20 @@ using Xunit;
 
 public class GameTests
 {
-    static string Send(GameObject target, string message)
+    static string Send(Component script, string message, object value = null)
     {
         StringWriter output = new StringWriter();
         Console.SetOut(output);
-        target.SendMessage(message);
+        script.gameObject.SendMessage(message, value);
         return output.ToString();
     }
 
     static playerHealth Chase()
     {
+        Example.Build();
         Singleton<GameManager>.Instance.stateManager = new StateManager();
-        GameObject thief = new GameObject("Thief");
-        thief.tag = "Thief";
-        new GameObject("Body").transform.SetParent(thief.transform);
-        playerHealth health = new GameObject("Player").AddComponent<playerHealth>();
-        health.gameObject.SendMessage("Start");
-        return health;
+        Send(Example.health, "Start");
+        return Example.health;
     }
 
     static GameState Current() => Singleton<GameManager>.Instance.stateManager.currentState;
@@ -29,51 +26,41 @@ public class GameTests
     [Fact]
     public void PathGizmoDrawsFromOriginThroughChildrenOrTheInspectorPath()
     {
-        GameObject pathObject = new GameObject("Path");
-        PathChain chain = pathObject.AddComponent<PathChain>();
-        chain.rayColor = new Color { r = 1 };
-        Transform point = new GameObject("Point").transform;
-        point.position = new Vector3(1, 2, 3);
-        chain.path = new[] { point };
-        string first = "DrawLine (0.00, 0.00, 0.00) to (1.00, 2.00, 3.00) in RGBA(1, 0, 0, 0)\n";
-        Assert.Equal(first, Send(pathObject, "OnDrawGizmos"));
+        Example.Build();
+        string lines = "DrawLine (0.00, 0.00, 0.00) to (10.00, 0.00, 5.00) in RGBA(1, 1, 1, 1)\n"
+            + "DrawLine (10.00, 0.00, 5.00) to (20.00, 0.00, 10.00) in RGBA(1, 1, 1, 1)\n"
+            + "DrawLine (20.00, 0.00, 10.00) to (30.00, 0.00, 15.00) in RGBA(1, 1, 1, 1)\n";
+        Assert.Equal(lines, Send(Example.path, "OnDrawGizmos"));
 
-        point.SetParent(pathObject.transform);
-        new GameObject("Next").transform.SetParent(point);
-        Assert.Equal(first + "DrawLine (1.00, 2.00, 3.00) to (0.00, 0.00, 0.00) in RGBA(1, 0, 0, 0)\n", Send(pathObject, "OnDrawGizmos"));
+        PathChain inspectorPath = new GameObject("Path").AddComponent<PathChain>();
+        inspectorPath.path = Example.path.path;
+        Assert.Equal(lines, Send(inspectorPath, "OnDrawGizmos"));
     }
 
     [Fact]
     public void ShowroomCameraSwingsAroundTheBikeThenReturns()
     {
-        Transform bike = new GameObject("Bike").transform;
-        GameObject cameraObject = new GameObject("Camera");
-        Camera camera = cameraObject.AddComponent<Camera>();
-        RotateCam rotateCam = cameraObject.AddComponent<RotateCam>();
-        rotateCam.target = bike;
-        rotateCam.targetold = new GameObject("Old").transform;
-        rotateCam.targetold.position = new Vector3(1, 0, 0);
-        rotateCam.targetnew = new GameObject("New").transform;
-        rotateCam.targetnew.position = new Vector3(0, 0, 5);
-        Vector3 start = cameraObject.transform.position = new Vector3(0, 2, -10);
-        cameraObject.SendMessage("Awake");
-        Quaternion startRotation = cameraObject.transform.rotation;
-        rotateCam.speedMod = 5;
+        Example.Build();
+        RotateCam rotateCam = Example.rotateCam;
+        Transform cameraTransform = rotateCam.transform;
+        Vector3 start = cameraTransform.position;
+        Send(rotateCam, "Awake");
+        Quaternion startRotation = cameraTransform.rotation;
         Time.deltaTime = 0.1f;
 
         for (int i = 0; i < 10; i++)
-            cameraObject.SendMessage("Update");
-        Assert.True(cameraObject.transform.position.x < -4);
-        Assert.Equal(Vector3.Distance(start, Vector3.zero), Vector3.Distance(cameraObject.transform.position, Vector3.zero), 0.5);
-        Assert.Equal(rotateCam.targetold.position, bike.position);
+            Send(rotateCam, "Update");
+        Assert.True(cameraTransform.position.x < -4);
+        Assert.Equal(Vector3.Distance(start, Vector3.zero), Vector3.Distance(cameraTransform.position, Vector3.zero), 0.5);
+        Assert.Equal(rotateCam.targetold.position, rotateCam.target.position);
 
         rotateCam.roteme = false;
         for (int i = 0; i < 4; i++)
-            cameraObject.SendMessage("Update");
-        Assert.True(camera.fieldOfView <= 32);
-        Assert.Equal(start, cameraObject.transform.position);
-        Assert.Equal(startRotation, cameraObject.transform.rotation);
-        Assert.Equal(rotateCam.targetnew.position, bike.position);
+            Send(rotateCam, "Update");
+        Assert.True(rotateCam.thisCam.fieldOfView <= 32);
+        Assert.Equal(start, cameraTransform.position);
+        Assert.Equal(startRotation, cameraTransform.rotation);
+        Assert.Equal(rotateCam.targetnew.position, rotateCam.target.position);
     }
 
     [Fact]
@@ -84,19 +71,19 @@ public class GameTests
         Screen.width = 1920;
         Assert.Equal("DrawTexture (x:960, y:8, width:480, height:12)\nDrawTexture (x:960, y:8, width:480, height:12)\n"
             + "DrawTexture (x:960, y:20, width:384, height:12)\nDrawTexture (x:960, y:20, width:192, height:12)\n",
-            Send(health.gameObject, "OnGUI"));
+            Send(health, "OnGUI"));
     }
 
     [Fact]
     public void LosingTheThiefByTwoHundredUnitsIsDefeat()
     {
         playerHealth health = Chase();
-        health.transform.position = new Vector3(0, 0, 199);
-        health.gameObject.SendMessage("Update");
+        health.transform.position = new Vector3(0, 0, -199);
+        Send(health, "Update");
         Assert.Null(Current());
 
-        health.transform.position = new Vector3(0, 0, 200);
-        health.gameObject.SendMessage("Update");
+        health.transform.position = new Vector3(0, 0, -200);
+        Send(health, "Update");
         Assert.Equal("Defeat", Current().name);
     }
 
@@ -104,10 +91,10 @@ public class GameTests
     public void TouchingAnyPartOfTheThiefIsVictory()
     {
         playerHealth health = Chase();
-        health.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = new GameObject("Wall") });
+        Send(health, "OnCollisionEnter", new Collision { gameObject = Example.path.gameObject });
         Assert.Null(Current());
 
-        health.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = GameObject.Find("Body") });
+        Send(health, "OnCollisionEnter", new Collision { gameObject = GameObject.Find("ThiefBody") });
         Assert.Equal("Victory", Current().name);
     }
 
