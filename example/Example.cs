@@ -61,7 +61,7 @@ public class Example
         player.SendMessage("Start");
         player.SendMessage("Update");
         player.SendMessage("OnGUI");
-        Console.WriteLine("Thief 50 away, state: " + states.currentState?.name);
+        Console.WriteLine("Thief 50 away, state: " + (states.currentState?.name ?? "none"));
         GameObject.Find("Thief").transform.position = new Vector3(0, 0, 200);
         player.SendMessage("Update");
         Console.WriteLine("Thief 250 away, state: " + states.currentState.name);
