@@ -117,7 +117,8 @@ public class Transform : Component
     public void Translate(float x, float y, float z)
     {
         Vector3 f = rotation.forward * (1 / Vector3.Distance(rotation.forward, Vector3.zero));
-        Vector3 r = new Vector3(f.z, 0, -f.x) * (1 / Vector3.Distance(new Vector3(f.z, 0, -f.x), Vector3.zero));
+        Vector3 r = new Vector3(f.z, 0, -f.x);
+        r = r * (1 / Vector3.Distance(r, Vector3.zero));
         position = position + r * x + new Vector3(f.y * r.z, f.z * r.x - f.x * r.z, -f.y * r.x) * y + f * z;
     }
 }
