@@ -7,6 +7,7 @@ public class StateManager
 
     public void PushState(GameState state)
     {
-        states.Push(state);
+        if (currentState != state)
+            states.Push(state);
     }
 }

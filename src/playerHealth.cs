@@ -53,8 +53,8 @@ maxDistmplayer = 200;
         
       checkThiefHealth();
 
-        // Defeat is pushed again on every frame the gap stays at or above 200 units.
-        if(dist >= maxDistmplayer)
+        // Defeat is pushed, and the editor paused, once.
+        if(dist >= maxDistmplayer && Singleton<GameManager>.Instance.stateManager.currentState != Singleton<GameManager>.Instance.gameStates.defeat)
         {
             Debug.Break();
             Singleton<GameManager>.Instance.stateManager.PushState(Singleton<GameManager>.Instance.gameStates.defeat);

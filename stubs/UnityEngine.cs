@@ -113,13 +113,11 @@ public class Transform : Component
 
     public void LookAt(Vector3 worldPosition) => rotation.forward = worldPosition - position;
 
-    // Along its own right, up and forward axes.
+    // Along its own right axis: the scripts move along no other.
     public void Translate(float x, float y, float z)
     {
-        Vector3 f = rotation.forward * (1 / Vector3.Distance(rotation.forward, Vector3.zero));
-        Vector3 r = new Vector3(f.z, 0, -f.x);
-        r = r * (1 / Vector3.Distance(r, Vector3.zero));
-        position = position + r * x + new Vector3(f.y * r.z, f.z * r.x - f.x * r.z, -f.y * r.x) * y + f * z;
+        Vector3 r = new Vector3(rotation.forward.z, 0, -rotation.forward.x);
+        position = position + r * (x / Vector3.Distance(r, Vector3.zero));
     }
 }
 

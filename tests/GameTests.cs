@@ -85,6 +85,7 @@ public class GameTests
         health.transform.position = new Vector3(0, 0, -200);
         Send(health, "Update");
         Assert.Equal("Defeat", Current().name);
+        Assert.Equal("", Send(health, "Update"));
     }
 
     [Fact]
