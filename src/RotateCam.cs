@@ -17,7 +17,7 @@ public class RotateCam : MonoBehaviour
     public bool roteme;
     public bool applyBool;
     Vector3 point;
-    GameObject temobj;
+    GameObject bike;
     public float speedMod = 1;
 
     void Awake()
@@ -35,7 +35,7 @@ public class RotateCam : MonoBehaviour
 
         thisCam = GetComponent<Camera>();
         crruntFielview = 60;
-        temobj = GameObject.Find("Bike");
+        bike = GameObject.Find("Bike");
     }
     // Update is called once per frame
     void Update()
@@ -48,7 +48,7 @@ public class RotateCam : MonoBehaviour
             thisCam.fieldOfView += 100 * Time.deltaTime;
             StarRotate();
 
-            temobj.transform.position = targetold.transform.position;
+            bike.transform.position = targetold.transform.position;
         }
 
         if (roteme == false)
@@ -58,7 +58,7 @@ public class RotateCam : MonoBehaviour
             // This overwrites the LookAt rotation, so while roteme is false the camera holds its
             // Awake pose.
             StopRotate();
-            temobj.transform.position = targetnew.transform.position;
+            bike.transform.position = targetnew.transform.position;
         }
     }
 
