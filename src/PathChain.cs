@@ -21,9 +21,8 @@ public class PathChain : MonoBehaviour {
 		Gizmos.color = rayColor;
 
 		// Add all gameobject transforms to array
-		Transform[] p = transform.GetComponentsInChildren<Transform>();
 		List<Transform> children = new List<Transform>();
-		foreach (Transform t in p) {
+		foreach (Transform t in transform.GetComponentsInChildren<Transform>()) {
 			if (t != this.transform) {		// Skip parent
 				children.Add(t);
 			}
